@@ -24,9 +24,6 @@ namespace Websocket_AIML
                 Result res = myBot.Chat(r);
 
                 Console.WriteLine("Bot: " + res.Output);
-                ws.Connect();
-                // Handler is attached after Connect, so a message arriving before this line would
-                // not be processed.
                 ws.OnMessage += (sender, e) =>
                 {
                     input = e.Data;
@@ -35,6 +32,7 @@ namespace Websocket_AIML
                     res = myBot.Chat(r);
                     ws.Send("aiml:"+res.Output);
                 };
+                ws.Connect();
                 // Blocks until a key is pressed; disposing the socket afterwards closes the
                 // connection and stops replies.
                 Console.ReadKey(true);
